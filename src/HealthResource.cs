@@ -28,8 +28,7 @@ public class HealthResource : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider otherObject){
 		if(otherObject.gameObject.name == "Player"){
-			// The value is sent as a double (25.0), so the receiver must take that type.
-			GameObject.Find("gui_kehys").SendMessage("healthcollectible", 25.0, SendMessageOptions.DontRequireReceiver);
+			GameObject.Find("gui_kehys").SendMessage("healthcollectible", 25.0f, SendMessageOptions.DontRequireReceiver);
 			Destroy(this.gameObject);
 		}
 	}

@@ -152,14 +152,12 @@ public class PlayerAttack : MonoBehaviour {
             comboChooser = 4;
         }
 
-        // Step 1 is cleared only when the other collider is an Enemy, so inside a non-enemy
-        // trigger it stays set and drains 5 stamina on every call.
         if (comboCheck == 1)
         {
             stamina -= 5;
             if (otherObject.tag == "Enemy")
             {
-                otherObject.SendMessage("isku", dmg, SendMessageOptions.DontRequireReceiver);
+                otherObject.SendMessage("iskuJ", dmg, SendMessageOptions.DontRequireReceiver);
                 otherObject.SendMessage("stun", iskuBufferCooldown, SendMessageOptions.DontRequireReceiver);
                 voima += 10;
                 if (voima >= maxVoima)
@@ -168,9 +166,8 @@ public class PlayerAttack : MonoBehaviour {
                 }
                 // Opens the window for the next combo press, half a second with the defaults.
                 iskuBufferTime = iskuBufferCooldown;
-                comboCheck = 0;
             }
-
+            comboCheck = 0;
             attackTimer = coolDown;
         }
         
@@ -179,7 +176,7 @@ public class PlayerAttack : MonoBehaviour {
             stamina -= 3;
             if (otherObject.tag == "Enemy")
             {
-                otherObject.SendMessage("isku2", dmg2, SendMessageOptions.DontRequireReceiver);
+                otherObject.SendMessage("iskuJJ", dmg2, SendMessageOptions.DontRequireReceiver);
                 otherObject.SendMessage("stun", iskuBufferCooldown, SendMessageOptions.DontRequireReceiver);
                 voima += 10;
                 if (voima >= maxVoima)
@@ -197,7 +194,7 @@ public class PlayerAttack : MonoBehaviour {
             stamina -= 3;
             if (otherObject.tag == "Enemy")
             {
-                otherObject.SendMessage("isku3", dmg3, SendMessageOptions.DontRequireReceiver);
+                otherObject.SendMessage("iskuJJJ", dmg3, SendMessageOptions.DontRequireReceiver);
                 otherObject.SendMessage("stun", iskuBufferCooldown, SendMessageOptions.DontRequireReceiver);
                 voima += 10;
                 if (voima >= maxVoima)
@@ -217,7 +214,7 @@ public class PlayerAttack : MonoBehaviour {
             stamina -= 3;
             if (otherObject.tag == "Enemy")
             {
-                otherObject.SendMessage("kiinni", kiinnidmg, SendMessageOptions.DontRequireReceiver);
+                otherObject.SendMessage("iskuK", kiinnidmg, SendMessageOptions.DontRequireReceiver);
                 otherObject.SendMessage("stun", kiinniBufferCooldown, SendMessageOptions.DontRequireReceiver);
                 voima += 10;
                 if (voima >= maxVoima)
@@ -236,7 +233,7 @@ public class PlayerAttack : MonoBehaviour {
             stamina -= 3;
             if (otherObject.tag == "Enemy")
             {
-                otherObject.SendMessage("heitto2", heittodmg2, SendMessageOptions.DontRequireReceiver);
+                otherObject.SendMessage("iskuKK", heittodmg2, SendMessageOptions.DontRequireReceiver);
                 voima += 10;
                 if (voima >= maxVoima)
                 {
@@ -253,7 +250,7 @@ public class PlayerAttack : MonoBehaviour {
             stamina -= 3;
             if (otherObject.tag == "Enemy")
             {
-                otherObject.SendMessage("comboheitto", comboheittodmg, SendMessageOptions.DontRequireReceiver);
+                otherObject.SendMessage("iskuJJK", comboheittodmg, SendMessageOptions.DontRequireReceiver);
                 voima += 10;
                 if (voima >= maxVoima)
                 {
