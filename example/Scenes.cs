@@ -159,7 +159,7 @@ public static class Scenes
         Obj("vasen_kasi", 7.3f, 1.2f, 4.5f, bot, "vasen");
         Obj("oikea_kasi", 6.7f, 1.2f, 4.5f, bot, "oikea");
         Obj("varvas", 7, 0.1f, 4.5f, bot, "varvas");
-        GameObject dmg = Zone(Obj("dmgCollider", 7, 1, 5.5f, player, "PlayerDmg"), 1.5f, 2, 1.5f);
+        GameObject dmg = Zone(Obj("dmgCollider", 7, 1, 5, player, "PlayerDmg"), 2, 2, 2);
         dmg.AddComponent<AudioSource>();
         Attack attack = dmg.AddComponent<Attack>();
         (attack.hitParticle, attack.Pow1, attack.MustaTausta, attack.DieMenu) = (boom, pow, musta, dieMenu);

@@ -54,5 +54,8 @@ public abstract class Session
 
     protected static int Count(string name) => Engine.Objects.Count(o => o.name == name);
 
+    protected static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.01f)
+        => Assert.True(Vector3.Distance(expected, actual) < tolerance, $"expected {expected}, was {actual}");
+
     protected static bool Logged(string text) => Engine.Logs.Any(l => l.Text == text);
 }
