@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Alphascene2: movement, the first wave, the fists, the super and the weapons.</summary>
-public class LevelTests : Session
+/// <summary>Drives the player through Alphascene2.</summary>
+public abstract class LevelSession : Session
 {
     /// <summary>Walks right into the wave zone, waits until a Bill strikes and lines up in front of it.</summary>
     protected static FSM_Bill MeetBill()
@@ -35,7 +35,11 @@ public class LevelTests : Session
 
     /// <summary>Walks right onto the object of that name and stops.</summary>
     protected static void WalkTo(string name) => Hold("d", (At(name).x - At("Player").x) / 8);
+}
 
+/// <summary>Alphascene2: movement, the first wave, the fists, the super and the weapons.</summary>
+public class LevelTests : LevelSession
+{
     [Fact]
     public void J9_Movement()
     {
