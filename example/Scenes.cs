@@ -194,8 +194,8 @@ public static class Scenes
 
         Object.Instantiate(all, Vector3.zero, Quaternion.identity);
         Zone(Obj("CheckPoint", 300, 0, 4), 2, 4, 30, 2).AddComponent<CheckPoint>();
-        Zone(Obj("HenryBoss_Seina", 540, 0, 4), 2, 4, 30, 2).AddComponent<Seina>();
-        Zone(Obj("HenryBoss_Seina2", 600, 0, 4), 2, 4, 30, 2).AddComponent<Seina2>();
+        Zone(Obj("HenryBoss_Seina", 545, 0, 4), 2, 4, 30, 2).AddComponent<Seina>();
+        Zone(Obj("HenryBoss_Seina2", 595, 0, 4), 2, 4, 30, 2).AddComponent<Seina2>();
         Zone(Obj("HealthResource", 7, 1, 13), 1, 1, 1).AddComponent<HealthResource>();
         Object.Instantiate(sawPickup, new Vector3(12, 0, 4), Quaternion.identity);
         Zone(Obj("KirvesMaasta", 18, 0, 4), 3, 2, 3, 1).AddComponent<KirvesMaasta>();
