@@ -54,7 +54,7 @@ public static class Scenes
     {
         GameObject player = Obj("Player", 0, 0, 0, tag: "Player");
         player.AddComponent<PlayerHealth>();
-        Zone(Obj("dmgCollider", 0, 1, 1.5f, player, "PlayerDmg"), 1.5f, 2, 1.5f).AddComponent<PlayerAttack>();
+        Zone(Obj("dmgCollider", 0, 1, 1, player, "PlayerDmg"), 2, 2, 2).AddComponent<PlayerAttack>();
         Obj("gui_kehys", 0, 0, 0).AddComponent<PlayerHealth>();
         GameObject coin = CoinPrefab();
         Zone(Obj("Enemynew", 0, 0, 6, tag: "Enemy"), 1, 2, 1, 1).AddComponent<Enemynew>().coin = coin;
