@@ -73,7 +73,8 @@ namespace UnityEngine
         /// <summary>Destroys every scene object and builds the level named or numbered.</summary>
         public static void Load(object level)
         {
-            var entry = level is int index ? levels[index] : levels.First(l => l.name == (string)level);
+            var entry = level is int index && index >= 0 && index < levels.Count ? levels[index] : levels.FirstOrDefault(l => l.name == level as string);
+            if (entry.build == null) throw new ArgumentException($"Level '{level}' couldn't be loaded because it has not been added to the build settings.");
             foreach (GameObject o in objects) o.destroyed = true;
             objects.Clear();
             pairs.Clear();

@@ -134,6 +134,7 @@ namespace UnityEngine
 
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
+            q = q.Unit();
             Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0) * q.Inverse();
             return new Vector3(r.x, r.y, r.z);
         }
