@@ -10,7 +10,7 @@ namespace UnityEngine
     {
         public const int Seed = 1234;
 
-        public record LogLine(int Frame, float Time, string Text);
+        public record LogLine(float Time, string Text);
         public record GuiItem(string Kind, Rect Rect, string Text);
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
@@ -24,14 +24,13 @@ namespace UnityEngine
         static bool clickAsked;
         static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
 
-        /// <summary>Debug.Log lines, with the frame and time they were logged.</summary>
+        /// <summary>Debug.Log lines, with the time they were logged.</summary>
         public static readonly List<LogLine> Logs = new List<LogLine>();
 
         /// <summary>What OnGUI drew in the last frame.</summary>
         public static readonly List<GuiItem> Gui = new List<GuiItem>();
 
         public static bool QuitAsked { get; internal set; }
-        public static int FrameCount { get; private set; }
         public static int LevelLoads { get; private set; }
 
         /// <summary>The objects that run now: in the scene and active.</summary>
@@ -56,7 +55,7 @@ namespace UnityEngine
             Logs.Clear();
             Gui.Clear();
             QuitAsked = false;
-            FrameCount = LevelLoads = 0;
+            LevelLoads = 0;
             Time.time = Time.deltaTime = 0f;
             Time.timeScale = 1f;
             Random.generator = new System.Random(Seed);
@@ -118,7 +117,6 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            FrameCount++;
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
             foreach (GameObject o in Objects)
@@ -158,11 +156,7 @@ namespace UnityEngine
             foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.started)) Call(behaviour, "OnGUI");
             buttonAsked = null;
 
-            foreach (Object o in destroyQueue.ToList())
-            {
-                if (o is GameObject g) Destroy(g);
-                else if (o is Component c) c.destroyed = c.gameObject.components.Remove(c);
-            }
+            foreach (GameObject o in destroyQueue.OfType<GameObject>().ToList()) Destroy(o);
             destroyQueue.Clear();
             objects.RemoveAll(o => o.destroyed);
 

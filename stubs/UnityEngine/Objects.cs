@@ -69,8 +69,8 @@ namespace UnityEngine
             foreach (Transform child in transform.children) child.gameObject.SetActiveRecursively(state);
         }
 
-        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault(c => !c.destroyed);
-        public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
+        public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
+        public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -100,10 +100,10 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+        public string tag => gameObject.tag;
         public override string name { get => gameObject.name; set => gameObject.name = value; }
 
-        internal override bool Gone => destroyed || gameObject.destroyed;
+        internal override bool Gone => gameObject.destroyed;
 
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public Component GetComponent(string type) => gameObject.GetComponent(type);

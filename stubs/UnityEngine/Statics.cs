@@ -68,7 +68,7 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Engine.Logs.Add(new Engine.LogLine(Engine.FrameCount, Time.time, message?.ToString()));
+        public static void Log(object message) => Engine.Logs.Add(new Engine.LogLine(Time.time, message?.ToString()));
     }
 
     public static class Resources
