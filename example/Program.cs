@@ -125,6 +125,11 @@ public static class Program
             if (audio != null && audio.isPlaying) Console.WriteLine($"audio {o.name} plays {audio.clip.name}");
         }
         foreach (Engine.GuiItem item in Engine.Gui) Console.WriteLine($"gui {item.Kind} {item.Rect} {item.Text}");
-        foreach (GameObject o in Engine.Objects) Console.WriteLine($"{o.name} [{o.tag}] {o.transform.position}");
+        foreach (GameObject o in Engine.Objects)
+        {
+            Texture2D texture = o.GetComponent<Renderer>()?.material.mainTexture;
+            GUIText text = o.GetComponent<GUIText>();
+            Console.WriteLine($"{o.name} [{o.tag}] {o.transform.position}{(texture != null ? " " + texture.name : "")}{(text?.text != null ? $" \"{text.text}\"" : "")}");
+        }
     }
 }
