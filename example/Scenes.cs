@@ -52,10 +52,11 @@ public static class Scenes
 
     static void Arena()
     {
-        GameObject player = Obj("Player", 0, 0, 0, tag: "Player");
+        GameObject player = Player(0, 0, 0);
         player.AddComponent<PlayerHealth>();
-        Zone(Obj("dmgCollider", 0, 1, 1, player, "PlayerDmg"), 2, 2, 2).AddComponent<PlayerAttack>();
+        Zone(Obj("dmgCollider", 0, 1, 1.5f, player, "PlayerDmg"), 2, 2, 2).AddComponent<PlayerAttack>();
         Obj("gui_kehys", 0, 0, 0).AddComponent<PlayerHealth>();
+        WeaponIcon();
         GameObject coin = CoinPrefab();
         Zone(Obj("Enemynew", 0, 0, 6, tag: "Enemy"), 1, 2, 1, 1).AddComponent<Enemynew>().coin = coin;
         Zone(Obj("Enemynewalk", 0, 0, -8, tag: "Enemy"), 1, 2, 1, 1).AddComponent<Enemynewalk>();

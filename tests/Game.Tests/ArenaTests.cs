@@ -40,6 +40,7 @@ public class ArenaTests : Session
         Tap("n");
         Assert.Equal(2, enemy.curHp);
         Assert.True(enemy.heitto);
+        Assert.DoesNotContain(Engine.Logs, l => l.Text.StartsWith("NullReferenceException"));
         float top = 0;
         for (int i = 0; i < 120; i++)
         {
@@ -65,15 +66,15 @@ public class ArenaTests : Session
         Assert.Equal(96f, PlayerHealth.hitPoints);
         Assert.InRange(Vector3.Distance(At("Enemynew"), At("Player")), 1.9f, 2f);
 
-        Transform walker = Find("Enemynewalk").transform;
-        Assert.Equal(new Vector3(0, 0, -5), walker.position);
-        walker.position = new Vector3(0, 0, -12);
+        Enemynewalk walker = Find("Enemynewalk").GetComponent<Enemynewalk>();
+        Assert.Equal(new Vector3(0, 0, -5), walker.transform.position);
+        Hold("s", 0.4f);
+        Near(new Vector3(0, 0, -3.2f), At("Player"));
+        Assert.Equal(94f, PlayerHealth.hitPoints);
+        Assert.True(walker.attackTimer > 1.5f);
+        walker.transform.position = new Vector3(0, 0, -14);
         Run(0.5f);
-        Assert.Equal(new Vector3(0, 0, -12), walker.position);
-        walker.position = new Vector3(0, 0, -2);
-        float hp = PlayerHealth.hitPoints;
-        Engine.Frame();
-        Assert.Equal(hp - 2, PlayerHealth.hitPoints);
+        Assert.Equal(new Vector3(0, 0, -14), walker.transform.position);
         walker.SendMessage("ApplyDamage", 4f);
         Engine.Frame();
         Assert.True(walker);
