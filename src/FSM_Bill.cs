@@ -183,9 +183,11 @@ public class FSM_Bill : MonoBehaviour {
 		rotaatio = new Vector3(0.0f, rotaatio.y, 0.0f);
 		transform.rotation = Quaternion.Euler(rotaatio);
 		
-		// A grab request set by toHold overrides whatever state ran this frame.
+		// A grab request set by toHold overrides whatever state ran this frame, and lifts an enemy
+		// that lies downed.
 		if(pitoon){
 			_tila = Tila.Hold;
+			vihuSelallaan_bool = false;
 		}
 		
 		if(_tila == Tila.Stun){

@@ -240,6 +240,7 @@ public class FSM_NTPaul : MonoBehaviour {
 		if(pitoon)
 		{
 			_tila = Tila.Hold;
+			vihuSelallaan_bool = false;
 		}
 		
 		if(_tila == Tila.Stun)

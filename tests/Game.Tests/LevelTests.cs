@@ -172,6 +172,22 @@ public class LevelTests : LevelSession
         Assert.Equal(FSM_Bill.Tila.Hold, bill._tila);
         Run(0.2f);
         Assert.NotEqual(FSM_Bill.Tila.Hold, bill._tila);
+
+        // A Paul grabbed where it lies downed can be hit once it is let go.
+        FSM_NTPaul paul = Find("FSM_NTPaulPrefab(Clone)").GetComponent<FSM_NTPaul>();
+        Find("Player").transform.position = paul.transform.position - new Vector3(1.5f, 0, 0);
+        Engine.Frame();
+        Tap("k");
+        Tap("k");
+        Run(1.1f);
+        Assert.Equal(FSM_NTPaul.Tila.Downed, paul._tila);
+        Find("Player").transform.position = paul.transform.position - new Vector3(1.5f, 0, 0);
+        Engine.Frame();
+        Tap("k");
+        Run(1.9f);
+        Tap("j");
+        Run(0.15f);
+        Assert.Equal(20f, paul.curHp);
     }
 
     [Fact]
