@@ -19,10 +19,9 @@ public class Enemynew : MonoBehaviour
     private bool kiinni;
     private Transform dmgcollider;
     /// <summary>
-    /// Static, so every Enemynew shares one grab timer; one grab refreshes the release countdown
-    /// for all of them.
+    /// Time left in this enemy's grab; when it runs out the enemy is let go.
     /// </summary>
-    public static float kiinniCheck;
+    public float kiinniCheck;
     public GUIStyle vihuHpBar;
     public GameObject coin;
     public bool heitto;

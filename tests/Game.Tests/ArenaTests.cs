@@ -36,7 +36,7 @@ public class ArenaTests : Session
         Run(0.6f);
         Tap("n");
         Assert.Equal(5, enemy.curHp);
-        Assert.True(Enemynew.kiinniCheck > 1.9f);
+        Assert.True(enemy.kiinniCheck > 1.9f);
         Tap("n");
         Assert.Equal(2, enemy.curHp);
         Assert.True(enemy.heitto);
@@ -54,6 +54,15 @@ public class ArenaTests : Session
         Assert.True(Logged("KAMEHAMEHADOUKEN"));
         Assert.False(enemy);
         Assert.InRange(Count("Coin(Clone)"), 1, 9);
+
+        // A second Enemynew does not cut the hold short.
+        Load("arena");
+        Run(1.5f);
+        Object.Instantiate(Find("Enemynew"), new Vector3(0, 0, 40), Quaternion.identity);
+        Tap("n");
+        Run(1.5f);
+        Hold("d", 0.3f);
+        Near(At("dmgCollider"), At("Enemynew"));
     }
 
     [Fact]
