@@ -155,6 +155,7 @@ public class Attack : MonoBehaviour
     private bool canGrab;
     private bool canThrow;
     public static int enemiesOnTrigger;
+    private int kLuettuFrame = -1;
 
     // ShoulderBash
     private string bashString = string.Empty;
@@ -1050,8 +1051,12 @@ public class Attack : MonoBehaviour
                 if ((Input.GetKeyDown("k") || Input.GetKeyDown("joystick 1 button 0")) && combo != "jjk" && canGrab == true && canThrow == false && heitonAika == 0 && !Animaatio.animation["isku3_2"].enabled && !Animaatio.animation["isku3"].enabled && !Animaatio.animation["isku2"].enabled && !Animaatio.animation["isku1"].enabled
                     || (Input.GetKeyDown("k") || Input.GetKeyDown("joystick 1 button 0")) && combo != "jjk" && canThrow == true && canGrab == false && !Animaatio.animation["isku3_2"].enabled && !Animaatio.animation["isku3"].enabled && !Animaatio.animation["isku2"].enabled && !Animaatio.animation["isku1"].enabled)
                 {
-                    if (other.tag == "Enemy")
+                    // A press adds one "k", however many enemies or physics steps call this.
+                    if (other.tag == "Enemy" && kLuettuFrame != Time.frameCount)
+                    {
                         heittoCombo = heittoCombo + "k";
+                        kLuettuFrame = Time.frameCount;
+                    }
                 }
 
                 // The hold lasts up to 1.8 s. If K is not pressed again in that time, the Update

@@ -37,6 +37,7 @@ public class PlayerAttack : MonoBehaviour {
     public int voima = 0;
     public int maxVoima = 51;
     private int voimakorjain = 0;
+    private int luettuFrame = -1;
     public GUIStyle takaboksi;
     
     
@@ -117,36 +118,40 @@ public class PlayerAttack : MonoBehaviour {
     {
       
 
+        // A press is read once a frame, however many colliders or physics steps call this.
+        bool uusiFrame = Time.frameCount != luettuFrame;
+        luettuFrame = Time.frameCount;
+
         // The combo chain is 1 → 2 → 3 on Jump and 4 → 5 on N; a step counts only while
         // iskuBufferTime from the last hit is still running.
-        if (Input.GetButtonDown("Jump") && stamina > 20f && iskuBufferTime > 0f && comboChooser == 2)
+        if (uusiFrame && Input.GetButtonDown("Jump") && stamina > 20f && iskuBufferTime > 0f && comboChooser == 2)
         {
             comboCheck = 3;
             comboChooser = 0;
         }
-        else if (Input.GetButtonDown("Jump") && stamina > 20f && iskuBufferTime > 0f && comboChooser == 1)
+        else if (uusiFrame && Input.GetButtonDown("Jump") && stamina > 20f && iskuBufferTime > 0f && comboChooser == 1)
         {
             comboCheck = 2;
             comboChooser = 2;
         }
-        else if (Input.GetButtonDown("Jump") && attackTimer == 0f && stamina > 20f)
+        else if (uusiFrame && Input.GetButtonDown("Jump") && attackTimer == 0f && stamina > 20f)
         {
             comboCheck = 1;
             comboChooser = 1;
         }
 
         // N after the second Jump hit (comboChooser 2) branches into step 6, the combo throw.
-        if (Input.GetKeyDown(KeyCode.N) && stamina > 20f && iskuBufferTime > 0f && comboChooser == 2)
+        if (uusiFrame && Input.GetKeyDown(KeyCode.N) && stamina > 20f && iskuBufferTime > 0f && comboChooser == 2)
         {
             comboCheck = 6;
             comboChooser = 0;
         }
-        else if (Input.GetKeyDown(KeyCode.N) && stamina > 20f && iskuBufferTime > 0f && comboChooser == 4)
+        else if (uusiFrame && Input.GetKeyDown(KeyCode.N) && stamina > 20f && iskuBufferTime > 0f && comboChooser == 4)
         {
             comboCheck = 5;
             comboChooser = 0;
         }
-        else if (Input.GetKeyDown(KeyCode.N) && attackTimer == 0f && stamina > 20f)
+        else if (uusiFrame && Input.GetKeyDown(KeyCode.N) && attackTimer == 0f && stamina > 20f)
         {
             comboCheck = 4;
             comboChooser = 4;

@@ -57,6 +57,7 @@ namespace UnityEngine
             QuitAsked = false;
             LevelLoads = 0;
             Time.time = Time.deltaTime = 0f;
+            Time.frameCount = 0;
             Time.timeScale = 1f;
             Random.generator = new System.Random(Seed);
             GUI.skin = new GUISkin();
@@ -119,6 +120,7 @@ namespace UnityEngine
         {
             Time.deltaTime = Time.timeScale / 60f;
             Time.time += Time.deltaTime;
+            Time.frameCount++;
             foreach (GameObject o in Objects)
                 foreach (Component c in o.components.ToList())
                 {

@@ -55,10 +55,19 @@ public class ArenaTests : Session
         Assert.False(enemy);
         Assert.InRange(Count("Coin(Clone)"), 1, 9);
 
-        // A second Enemynew does not cut the hold short.
+        // Two enemies in reach take one combo step a press, and a third far off does not cut the hold short.
         Load("arena");
         Run(1.5f);
-        Object.Instantiate(Find("Enemynew"), new Vector3(0, 0, 40), Quaternion.identity);
+        enemy = Find("Enemynew").GetComponent<Enemynew>();
+        Find("Enemynewalk").transform.position = enemy.transform.position + new Vector3(0.8f, 0, 0);
+        Object.Instantiate(enemy, new Vector3(0, 0, 40), Quaternion.identity);
+        for (int i = 0; i < 3; i++)
+        {
+            Tap("space");
+            Run(0.2f);
+        }
+        Assert.Equal(8, enemy.curHp);
+        Run(0.6f);
         Tap("n");
         Run(1.5f);
         Hold("d", 0.3f);

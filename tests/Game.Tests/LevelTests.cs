@@ -153,7 +153,13 @@ public class LevelTests : LevelSession
     {
         FSM_Bill bill = MeetBill();
         Transform dmg = Find("dmgCollider").transform;
+        // A second Bill in reach: one K still only holds.
+        Transform other = Bills().First(b => b != bill).transform;
+        Vector3 was = other.position;
+        other.position = bill.transform.position + new Vector3(0, 0, 0.8f);
+        Engine.Frame();
         Tap("k");
+        other.position = was;
         Assert.Equal(FSM_Bill.Tila.Hold, bill._tila);
         Near(new Vector3(dmg.position.x, 0, dmg.position.z), bill.transform.position);
         Tap("k");
