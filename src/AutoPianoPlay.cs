@@ -3,6 +3,7 @@ using UnityEngine;
 public class AutoPianoPlay : MonoBehaviour {
 	
 	public AudioClip piano;
+	private int luettuFrame = -1;
 	
 	/// <summary>
 	/// Starts playing on load; J while standing in the trigger toggles it.
@@ -13,7 +14,9 @@ public class AutoPianoPlay : MonoBehaviour {
 	}
 	
 	void OnTriggerStay(Collider other) {
-		if (other.tag == "Player") {
+		// J is read once a frame, however many physics steps call this.
+		if (other.tag == "Player" && luettuFrame != Time.frameCount) {
+			luettuFrame = Time.frameCount;
 			if(Input.GetKeyDown(KeyCode.J) && !audio.isPlaying){
 				audio.Play();
 			}
