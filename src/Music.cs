@@ -26,10 +26,10 @@ public class Music : MonoBehaviour {
         switch (music)
         {
             case 1:
-                // Loop is not set here, so after boss entry or victory the field track plays
-                // without looping.
                 audio.clip = kentta;
+                audio.loop = true;
                 audio.Play();
+                playBoss = false;
                 music = 0;
                 break;
             case 2:
@@ -51,6 +51,7 @@ public class Music : MonoBehaviour {
                 audio.clip = victory;
                 audio.loop = false;
                 audio.Play();
+                playBoss = false;
                 music = 0;
                 break;
             case 0:

@@ -218,7 +218,7 @@ public class FightTests : LevelSession
         Music.music = 1;
         Engine.Frame();
         Assert.Equal("kentta", music.clip.name);
-        Assert.True(music.isPlaying);
+        Assert.True(music.isPlaying && music.loop);
     }
 
     [Fact]
