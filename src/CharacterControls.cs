@@ -241,9 +241,9 @@ public class CharacterControls : MonoBehaviour {
 		        controller.Move( moveDirection * Time.deltaTime );
 		    }
 
-		// timer only returns the decremented value and never writes it back to maassaTime, so
-		// maassa clears only when maassaTime was 0 or less to begin with.
-		if (timer(maassaTime) == 0f) {
+		// maassa clears once the time given to maahan has run out.
+		maassaTime = timer(maassaTime);
+		if (maassaTime == 0f) {
 			maassa = false;
 		}
         }

@@ -67,6 +67,14 @@ public class LevelTests : LevelSession
         Run(0.1f);
         Near(new Vector3(15, 0, 8), At("Player"));
 
+        // Knocked down in the air, the player takes the keys again once maahan's time runs out.
+        Find("Player").SendMessage("maahan", 0.1f);
+        Find("Player").transform.position = new Vector3(15, 50, 8);
+        Engine.Frame();
+        Hold("d", 0.3f);
+        Assert.True(At("Player").x > 16f);
+        Find("Player").transform.position = new Vector3(15, 0, 8);
+
         Tap("j");
         Hold("d", 0.2f);
         Assert.Equal(15f, At("Player").x, 1);
