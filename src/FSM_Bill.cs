@@ -97,7 +97,7 @@ public class FSM_Bill : MonoBehaviour {
 		curHp = 30;
 		transform.LookAt(playeri);
 		
-		damage = 0.05f;
+		damage = 3f;
 		vihun_nopeus = 22f;
 		burstDelay = 2f;
 		lastFireTime = 0.0f;
@@ -309,9 +309,8 @@ public class FSM_Bill : MonoBehaviour {
 		animation.Play("lyonti");
 		animation["lyonti"].speed = 1.5f;
 
-		// Damage is sent every frame while striking, 0.05 per frame, so damage scales with frame
-		// rate.
-		storedData.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+		// Damage is sent every frame while striking, scaled by the frame time to 3 a second.
+		storedData.SendMessage("ApplyDamage", damage * Time.deltaTime, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	

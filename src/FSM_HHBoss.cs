@@ -122,8 +122,8 @@ public class FSM_HHBoss : MonoBehaviour {
 		    playeri = GameObject.FindWithTag("Player").transform;
 		    curHp = 800;   //Vihun Hp
 		    transform.LookAt(playeri);
-            damage = 0.15f;
-            SuperDamage = 0.5f;
+            damage = 9f;
+            SuperDamage = 30f;
 		    liianLikella = 7;
 		    vihun_nopeus = 22;
             burstDelay = 0.1f;
@@ -312,7 +312,7 @@ public class FSM_HHBoss : MonoBehaviour {
                 {
                     SuperIskuTimer -= Time.deltaTime;
                     if(SuperIskuTimer>0)
-                    {animation.Play("voimakas_isku"); storedData.SendMessage("ApplyDamage", SuperDamage, SendMessageOptions.DontRequireReceiver);}
+                    {animation.Play("voimakas_isku"); storedData.SendMessage("ApplyDamage", SuperDamage * Time.deltaTime, SendMessageOptions.DontRequireReceiver);}
                     else if(SuperIskuTimer <=0) {_tila = Tila.move;}
                 }
             }
@@ -375,8 +375,7 @@ public class FSM_HHBoss : MonoBehaviour {
 	
 
     /// <summary>
-    /// Damage is sent every frame while striking, so the total depends on frame rate: 0.15 per
-    /// frame at 60 frames per second is 9 per second.
+    /// Damage is sent every frame while striking, scaled by the frame time to 9 a second.
     /// </summary>
     void strike(){
         if(Time.timeScale != 0){
@@ -387,7 +386,7 @@ public class FSM_HHBoss : MonoBehaviour {
                 animation.Play("isku");
                 animation["isku"].speed = 2.5f;
                 Debug.Log("Strike!");
-                storedData.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+                storedData.SendMessage("ApplyDamage", damage * Time.deltaTime, SendMessageOptions.DontRequireReceiver);
 
 	           
         }

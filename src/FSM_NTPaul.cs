@@ -141,7 +141,7 @@ public class FSM_NTPaul : MonoBehaviour {
 		storedData = GameObject.Find("gui_kehys").gameObject;
 
 		curHp = 30;
-		damage = 0.05f;
+		damage = 3f;
 		
 		
 		vihun_nopeus = 22.0f;
@@ -402,9 +402,8 @@ public class FSM_NTPaul : MonoBehaviour {
 
 			animation.Play ("lyonti");
 			animation["lyonti"].speed = 2.5f;
-			// Sends damage every frame in Strike, so the total grows with frame count: at 60 fps,
-			// 0.05 per frame is 3 per second.
-			storedData.gameObject.SendMessage("ApplyDamage", damage, SendMessageOptions.DontRequireReceiver);
+			// Sends damage every frame in Strike, scaled by the frame time to 3 a second.
+			storedData.gameObject.SendMessage("ApplyDamage", damage * Time.deltaTime, SendMessageOptions.DontRequireReceiver);
 		}
 	}
 	
