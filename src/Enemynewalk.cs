@@ -75,8 +75,8 @@ public class Enemynewalk : MonoBehaviour
 
             if (Vector3.Distance(target.position, this.transform.position) > maxDist)
             {
-                // Per-frame step of 1/speed units, so raising speed slows the enemy.
-                this.transform.Translate(Vector3.forward / speed, Space.Self);
+                // Moves speed units a second.
+                this.transform.Translate(Vector3.forward * speed * Time.deltaTime, Space.Self);
             }
 
         }

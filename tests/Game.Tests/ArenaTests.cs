@@ -80,12 +80,13 @@ public class ArenaTests : Session
         Load("arena");
         Run(1f);
         Assert.Equal(98f, PlayerHealth.hitPoints);
+        Near(new Vector3(0, 0, -7), At("Enemynewalk"));
         Run(2.1f);
         Assert.Equal(96f, PlayerHealth.hitPoints);
         Assert.InRange(Vector3.Distance(At("Enemynew"), At("Player")), 1.9f, 2f);
 
         Enemynewalk walker = Find("Enemynewalk").GetComponent<Enemynewalk>();
-        Assert.Equal(new Vector3(0, 0, -5), walker.transform.position);
+        Near(new Vector3(0, 0, -5), walker.transform.position);
         Hold("s", 0.4f);
         Near(new Vector3(0, 0, -3.2f), At("Player"));
         Assert.Equal(94f, PlayerHealth.hitPoints);
