@@ -66,7 +66,7 @@ public class BossTriggerScript : MonoBehaviour {
 			
 			Instantiate(Takaeste, GameObject.FindWithTag ("Player").transform.position-new Vector3(1,0,0), transform.rotation);
 			
-			Instantiate(Disabler, transform.position+new Vector3(13,0,1), new Quaternion(0,0,0,0));
+			Instantiate(Disabler, transform.position+new Vector3(13,0,1), Quaternion.identity);
 			
 
 			

@@ -69,11 +69,11 @@ public class Continue : MonoBehaviour {
         if (!CheckPoint.Checkpoint)
             {
         // With no checkpoint the full trigger set comes back; otherwise only the later one does.
-        Instantiate(AllTriggerContainer, new Vector3(0, 0, 0), new Quaternion(0f, 0f, 0f, 0f));
+        Instantiate(AllTriggerContainer, new Vector3(0, 0, 0), Quaternion.identity);
             }
             else if (CheckPoint.Checkpoint)
             {
-        Instantiate(LastTriggerContainer, new Vector3(0, 0, 0), new Quaternion(0f, 0f, 0f, 0f));
+        Instantiate(LastTriggerContainer, new Vector3(0, 0, 0), Quaternion.identity);
             }
     }
 	}

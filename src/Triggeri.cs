@@ -230,7 +230,7 @@ public class Triggeri : MonoBehaviour {
 			
 			Instantiate(Takaeste, GameObject.FindWithTag ("Player").transform.position-new Vector3(1,0,0), transform.rotation);
 			
-			Instantiate(Disabler, transform.position+new Vector3(13,0,1), new Quaternion(0,0,0,0));
+			Instantiate(Disabler, transform.position+new Vector3(13,0,1), Quaternion.identity);
 			
 			
 			// Decremented before the loop, which fixes the stop condition above; entering twice
