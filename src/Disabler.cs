@@ -28,8 +28,7 @@ public class Disabler : MonoBehaviour {
 		if(loltimer > 1 && enemies == 0){
 		kamera.SendMessage("dontMove", 2, SendMessageOptions.DontRequireReceiver);
         Instantiate(Pointer, new Vector3(13 , 127, 10), transform.rotation);
-			// Destroys the first Disabler found by tag, which may not be this one.
-			Destroy (GameObject.FindWithTag("Disabler").gameObject);
+			Destroy (gameObject);
 		foreach (GameObject EnemyDestroy in GameObject.FindGameObjectsWithTag ("Takaeste")) {
 			Destroy (EnemyDestroy.gameObject);
 			}
@@ -37,7 +36,9 @@ public class Disabler : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other){
 		if (other.tag == "Player") {
-			Destroy (GameObject.FindWithTag("Takaeste").gameObject);
+			foreach (GameObject takaeste in GameObject.FindGameObjectsWithTag ("Takaeste")) {
+				Destroy (takaeste);
+			}
 			GameObject.FindWithTag("MainCamera").SendMessage("dontMove", 1, SendMessageOptions.DontRequireReceiver);
 			Este.SetActiveRecursively(true);
 		}
