@@ -235,15 +235,15 @@ public class Enemynew : MonoBehaviour
     }
 
     /// <summary>
-    /// The loop bound is drawn again on every pass, so the coin count is not a plain uniform 1 to
-    /// 9.
+    /// At zero HP drops 1 to 9 coins, drawn once, and destroys the enemy.
     /// </summary>
     private void kuolema()
     {
         if (curHp <= 0)
         {
             Debug.Log("Tuhosit vihun!");
-            for (int i = 0; i < UnityEngine.Random.Range(1, 10); i++)
+            int kolikot = UnityEngine.Random.Range(1, 10);
+            for (int i = 0; i < kolikot; i++)
             {
                 Instantiate(coin, transform.position, transform.rotation);
             }

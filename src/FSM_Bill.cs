@@ -333,6 +333,7 @@ public class FSM_Bill : MonoBehaviour {
 		if(_tila != Tila.Rising){
 			vihuSelallaan_timer = 1.8f;
 			RisingTimeri = 0.8f;
+			vihuNouseeYlos = false;
 		}
 			
 			}
@@ -341,6 +342,7 @@ public class FSM_Bill : MonoBehaviour {
 	void hold(){
 		animation.Stop();
 		if(pitoon){ pitoon = false;}
+		cTime = 0;
 		
 		transform.position = new Vector3(dmgcollider.position.x, 0, dmgcollider.position.z);
 
@@ -415,9 +417,8 @@ public class FSM_Bill : MonoBehaviour {
 				
 				animation.Stop();
 				Debug.Log("Tuhosit vihun!");
-				// Random.Range is evaluated again each loop pass, so the coin count is not uniform
-				// between 1 and 9.
-				for(int a = 0; a< Random.Range(1,10); a++){
+				int kolikot = Random.Range(1,10);
+				for(int a = 0; a< kolikot; a++){
 				Instantiate(coin, transform.position, transform.rotation);
 			
 				}

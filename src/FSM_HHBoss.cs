@@ -450,7 +450,7 @@ public class FSM_HHBoss : MonoBehaviour {
                     }
                     else if(_tila==Tila.RunToSide && transform.position == kohde.position && randomReuna ==2)
                     {
-                        kohde = GameObject.Find("HenryBoss_Seina").transform;
+                        kohde = GameObject.Find("HenryBoss_Seina2").transform;
                         transform.LookAt(new Vector3(kohde.position.x, 0, kohde.position.z));
                        
                     }
@@ -478,7 +478,7 @@ public class FSM_HHBoss : MonoBehaviour {
         if(vihuTiluttaa== false)
         {
             vihuTiluttaa = true;
-            if(audio.isPlaying==false)
+            if(audio.clip != tilulilu || audio.isPlaying==false)
             {audio.clip = tilulilu; audio.Play();}
             
             animation["tilulilu"].speed = 0.9f;

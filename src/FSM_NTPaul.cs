@@ -455,6 +455,7 @@ public class FSM_NTPaul : MonoBehaviour {
 			if (_tila != Tila.Rising) {
 				vihuSelallaan_timer = 1.8f;
 				RisingTimeri = 0.8f;
+				vihuNouseeYlos = false;
 			}
 		}
 	}
@@ -469,6 +470,7 @@ public class FSM_NTPaul : MonoBehaviour {
 		if(pitoon){
 			pitoon = false;
 		}
+		cTime = 0.0f;
 		// Height is forced to 0 while the body follows the grab collider.
 		transform.position = new Vector3(dmgcollider.position.x,0,dmgcollider.position.z);
 		transform.LookAt(new Vector3(playeri.position.x, 0, playeri.position.z));
@@ -545,9 +547,8 @@ public class FSM_NTPaul : MonoBehaviour {
 				animation.Stop();
 				if(curHp <= 0.0f){
 					Debug.Log ("Tuhosit vihun!");
-					// Range is checked again on each loop pass, so the coin count comes from
-					// changing limits, not one single roll.
-					for (int i = 0; i < UnityEngine.Random.Range(1, 10); i++) { // dropataan satunnainen määrä coineja
+					int kolikot = UnityEngine.Random.Range(1, 10);
+					for (int i = 0; i < kolikot; i++) { // dropataan satunnainen määrä coineja
 						Instantiate (coin, transform.position, transform.rotation);
 					}
 					// Undoes this enemy's count on the Attack side only if it was ever inside the
