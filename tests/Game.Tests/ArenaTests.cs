@@ -54,6 +54,11 @@ public class ArenaTests : Session
         Assert.True(Logged("KAMEHAMEHADOUKEN"));
         Assert.False(enemy);
         Assert.InRange(Count("Coin(Clone)"), 1, 9);
+        // Space with only coins in reach costs one step's stamina, not one a frame.
+        float stamina = attack.stamina;
+        Tap("space");
+        Run(0.3f);
+        Assert.Equal(stamina - 5, attack.stamina);
 
         // Two enemies in reach take one combo step a press, and a third far off does not cut the hold short.
         Load("arena");
