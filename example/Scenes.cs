@@ -58,7 +58,8 @@ public static class Scenes
         Obj("gui_kehys", 0, 0, 0).AddComponent<PlayerHealth>();
         WeaponIcon();
         GameObject coin = CoinPrefab();
-        Zone(Obj("Enemynew", 0, 0, 6, tag: "Enemy"), 1, 2, 1, 1).AddComponent<Enemynew>().coin = coin;
+        Enemynew enemy = Zone(Obj("Enemynew", 0, 0, 6, tag: "Enemy"), 1, 2, 1, 1).AddComponent<Enemynew>();
+        (enemy.coin, enemy.speed) = (coin, 4.3f);
         Zone(Obj("Enemynewalk", 0, 0, -8, tag: "Enemy"), 1, 2, 1, 1).AddComponent<Enemynewalk>();
         Obj("Cube", 0, 0, 0).AddComponent<Cube>();
         Obj("Camera", 0, 10, -10).AddComponent<Lolscript>().target = player.transform;

@@ -148,9 +148,8 @@ public class Enemynew : MonoBehaviour
                 float dot = Vector3.Dot(dir, this.transform.forward);
                 if (Vector3.Distance(target.position, this.transform.position) > maxDist)
                 {
-                    // Moves 1/speed units per frame, so a larger speed means slower movement and
-                    // the pace depends on frame rate (speed 14 gives about 0.07 units per frame).
-                    this.transform.Translate(Vector3.forward / speed, Space.Self);
+                    // Moves speed units a second.
+                    this.transform.Translate(Vector3.forward * speed * Time.deltaTime, Space.Self);
                 }
             }
         }

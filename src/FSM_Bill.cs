@@ -326,9 +326,9 @@ public class FSM_Bill : MonoBehaviour {
 			
 		if(valimatka > maksimiEtaisyys){
 			
-			// Moves 1/22 of a unit per frame forward, so speed depends on frame rate and larger
-			// vihun_nopeus means slower movement.
-			transform.Translate(Vector3.forward/vihun_nopeus, Space.Self);
+			// Moves 1/22 of a unit per 60th of a second forward; larger vihun_nopeus means slower
+			// movement.
+			transform.Translate(Vector3.forward/vihun_nopeus*Time.deltaTime*60f, Space.Self);
 		}
 		if(_tila != Tila.Rising){
 			vihuSelallaan_timer = 1.8f;

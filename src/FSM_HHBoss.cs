@@ -295,8 +295,8 @@ public class FSM_HHBoss : MonoBehaviour {
         else if(randomReuna == 2|| randomReuna==3 || randomReuna ==4 ) { kohde = GameObject.Find("HenryBoss_Seina2").transform;}
 
 
-        // In SuperIsku the speed divisor drops to 5, so each Translate step is 1/5 unit instead of
-        // 1/22. Past 2 units the boss runs; closer, it keeps the blow and its damage going every
+        // In SuperIsku the speed divisor drops to 5, so the boss moves 1/5 unit per 60th of a second
+        // instead of 1/22. Past 2 units the boss runs; closer, it keeps the blow and its damage going every
         // frame until SuperIskuTimer has counted down 1 second, then goes back to walking.
         if(_tila == Tila.SuperIsku)
         {
@@ -394,8 +394,8 @@ public class FSM_HHBoss : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Moves 1/vihun_nopeus units per frame while farther than maksimiEtaisyys, e.g. 1/22 is about
-	/// 0.045 units, so walking speed depends on frame rate.
+	/// Moves 1/vihun_nopeus units per 60th of a second while farther than maksimiEtaisyys, e.g. 1/22
+	/// is about 0.045 units, whatever the frame rate.
 	/// </summary>
 	void tomove(){//Bossi lähestyy spawnipaikalta tuli triggeri pelin rajalle asti
 		if(Time.timeScale != 0){
@@ -405,7 +405,7 @@ public class FSM_HHBoss : MonoBehaviour {
                 transform.LookAt(new Vector3(playeri.position.x, 0, playeri.position.z));
                 if (valimatka > maksimiEtaisyys)
                 {   //Vihu seuraa pelihahmoa niin kauan kuin etäisyys on suurempi kuin maksimietäisyys
-                    transform.Translate(Vector3.forward / vihun_nopeus, Space.Self);
+                    transform.Translate(Vector3.forward / vihun_nopeus * Time.deltaTime * 60f, Space.Self);
                 }
             			
         }
@@ -546,7 +546,7 @@ public class FSM_HHBoss : MonoBehaviour {
                   
                maksimiEtaisyys = 0.5f;
 
-                transform.Translate(Vector3.forward / vihun_nopeus, Space.Self);
+                transform.Translate(Vector3.forward / vihun_nopeus * Time.deltaTime * 60f, Space.Self);
             
             }
 

@@ -446,9 +446,9 @@ public class FSM_NTPaul : MonoBehaviour {
 
 			if(valimatka > maksimiEtaisyys)
 			{
-				// Moves a fixed 1/22 of a unit each frame, about 2.7 units per second at 60 fps,
-				// so speed depends on frame rate.
-				transform.Translate(Vector3.forward/vihun_nopeus, Space.Self);
+				// Moves 1/22 of a unit per 60th of a second, about 2.7 units per second, whatever
+				// the frame rate.
+				transform.Translate(Vector3.forward/vihun_nopeus*Time.deltaTime*60f, Space.Self);
 			}
 
 			//resetoidaan viimeiseksi suoritettujen tilojen timerit jos vihu liikkuu
