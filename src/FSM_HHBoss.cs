@@ -296,8 +296,8 @@ public class FSM_HHBoss : MonoBehaviour {
 
 
         // In SuperIsku the speed divisor drops to 5, so the boss moves 1/5 unit per 60th of a second
-        // instead of 1/22. Past 2 units the boss runs; closer, it keeps the blow and its damage going every
-        // frame until SuperIskuTimer has counted down 1 second, then goes back to walking.
+        // instead of 1/22. Past 2 units the boss runs; closer, it keeps the blow and its damage
+        // going every frame until SuperIskuTimer has counted down 1 second, then goes back to walking.
         if(_tila == Tila.SuperIsku)
         {
             vihun_nopeus = 5;
