@@ -36,8 +36,8 @@ public class Disabler : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other){
 		if (other.tag == "Player") {
-			foreach (GameObject takaeste in GameObject.FindGameObjectsWithTag ("Takaeste")) {
-				Destroy (takaeste);
+			foreach (GameObject EnemyDestroy in GameObject.FindGameObjectsWithTag ("Takaeste")) {
+				Destroy (EnemyDestroy.gameObject);
 			}
 			GameObject.FindWithTag("MainCamera").SendMessage("dontMove", 1, SendMessageOptions.DontRequireReceiver);
 			Este.SetActiveRecursively(true);
